@@ -12,13 +12,16 @@ public class FilesTests
     readonly string user = WindowsIdentity.GetCurrent().Name;
 
     [Fact]
-    public void ExportRowToCSV_AppendsRowsAndQuotesValuesHoldingTheSeparator()
+    public void ExportRowToCSV_AppendsRowsAndQuotesValuesHoldingTheSeparatorQuotesOrLineBreaks()
     {
         CultureInfo.CurrentCulture = new CultureInfo("de-DE") { TextInfo = { ListSeparator = ";" } };
         string csv = Path.Combine(dir, "a.csv");
         new CSV().ExportRowToCSV(csv, new[] { "1", "a;b", "c,d" });
         new CSV().ExportRowToCSV(csv, new[] { "2" });
-        Assert.Equal(new[] { "1;\"a;b\";c,d", "2" }, File.ReadAllLines(csv));
+        string[] row = { "say \"hi\"", "x\ny" };
+        new CSV().ExportRowToCSV(csv, row);
+        Assert.Equal("1;\"a;b\";c,d\n2\n\"say \"\"hi\"\"\";\"x\ny\"\n", File.ReadAllText(csv).Replace(Environment.NewLine, "\n"));
+        Assert.Equal(new[] { "say \"hi\"", "x\ny" }, row);
     }
 
     [Fact]

@@ -19,8 +19,9 @@ namespace Valdalix.IO.Files
             string joinstring = null;
             for (int i = 0; i < row.Count(); i++)
             {
-                if (row[i].Contains(delimiter)) row[i] = $"\"{row[i]}\"";
-                joinstring += row[i];
+                string value = row[i];
+                if (value.Contains(delimiter) || value.IndexOfAny(new[] { '"', '\r', '\n' }) >= 0) value = $"\"{value.Replace("\"", "\"\"")}\"";
+                joinstring += value;
                 if (i < (row.Count() - 1)) joinstring += delimiter;
             }
             using (StreamWriter sr = File.AppendText(csvfile))
